@@ -35,12 +35,16 @@ public static class Program
 	public static void Command(string line)
 	{
 		string[] w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+		Action input = null;
 		switch (w.Length > 0 ? w[0] : "")
 		{
 			case "click":
-				GameObject target = w.Length > 1 ? GameObject.Find(w[1]) : null;
-				if (target == null) Console.WriteLine("no such object");
-				else target.SendMessage(w.Length > 2 ? w[2] : "OnClick");
+				input = () =>
+				{
+					GameObject target = w.Length > 1 ? GameObject.Find(w[1]) : null;
+					if (target == null) Console.WriteLine("no such object");
+					else target.SendMessage(w.Length > 2 ? w[2] : "OnClick");
+				};
 				break;
 			case "tap": Input.mouseDown = true; break;
 			case "back": Input.key = KeyCode.Escape; break;
@@ -50,7 +54,7 @@ public static class Program
 			case "quit": Engine.quit = true; return;
 			default: Console.WriteLine("commands: click NAME [MESSAGE], tap, tilt X Y, back, wait SECONDS, load N, quit"); return;
 		}
-		Engine.Step();
+		Engine.Step(input);
 	}
 
 	static float Number(string[] w, int i)
