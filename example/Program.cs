@@ -50,7 +50,10 @@ public static class Program
 			case "back": Input.key = KeyCode.Escape; break;
 			case "tilt": Input.acceleration = new Vector3(Number(w, 1), Number(w, 2), 0); break;
 			case "wait": Engine.Run(Number(w, 1)); return;
-			case "load": Application.LoadLevel((int)Number(w, 1)); break;
+			case "load":
+				if (!Engine.levels.ContainsKey((int)Number(w, 1))) { Console.WriteLine("no such level"); return; }
+				Engine.Load((int)Number(w, 1));
+				break;
 			case "quit": Engine.quit = true; return;
 			default: Console.WriteLine("commands: click NAME [MESSAGE], tap, tilt X Y, back, wait SECONDS, load N, quit"); return;
 		}

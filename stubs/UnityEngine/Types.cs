@@ -2,6 +2,7 @@
 // as far as the scripts call them.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 namespace UnityEngine
@@ -26,8 +27,6 @@ namespace UnityEngine
 			float m = d.magnitude;
 			return m <= maxDistanceDelta || m == 0 ? target : current + d * (maxDistanceDelta / m);
 		}
-
-		public override string ToString() { return string.Format("({0:0.00}, {1:0.00}, {2:0.00})", x, y, z); }
 	}
 
 	public struct Quaternion
@@ -72,7 +71,7 @@ namespace UnityEngine
 		public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
 		public static bool operator ==(Rect a, Rect b) { return a.x == b.x && a.y == b.y && a.width == b.width && a.height == b.height; }
 		public static bool operator !=(Rect a, Rect b) { return !(a == b); }
-		public override string ToString() { return string.Format("({0:0.00}, {1:0.00}, {2:0.00}, {3:0.00})", x, y, width, height); }
+		public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "({0:0.00}, {1:0.00}, {2:0.00}, {3:0.00})", x, y, width, height); }
 	}
 
 	/// <summary>A sphere of the radius that the host sets; every collider acts as a trigger.</summary>
