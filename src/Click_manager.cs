@@ -79,6 +79,13 @@ public class Click_manager : MonoBehaviour {
 				_gameManager.GetComponent<GameStateScript>().gameState = GameState.GameRunning;
 		}
 
+		void tutorialBtn()
+		{
+				_menuObj.SetActiveRecursively(false);
+				_hudObj.SetActiveRecursively(true);
+				_gameManager.GetComponent<GameStateScript>().gameState = GameState.GameTutorial;
+		}
+
 		void highScoreBtn()
 		{
 				_menuObj.SetActiveRecursively(false);

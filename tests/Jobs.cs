@@ -118,3 +118,22 @@ public class MenuJobs : HostTest
 		Assert.Same(GameObject.Find("/GameObject").transform, GameObject.Find("Trail").transform.parent);
 	}
 }
+
+public class TutorialJob : HostTest
+{
+	[Fact]
+	public void TutorialStepsThroughLeftRightJumpCollect()
+	{
+		GameObject[] first = Moving();
+		Assert.Contains("state: GameTutorial Left\nscreens: HUD\nCoins: \nDistance: \nHealth: 1.00\n", Play("click UI tutorialBtn"));
+		Assert.Contains("state: GameTutorial Right\n", Play("tilt -0.5 0"));
+		Assert.Contains("state: GameTutorial Jump\n", Play("tilt 0.5 0"));
+		Assert.Contains("state: GameTutorial Collect\n", Play("tilt 0 0", "tap"));
+		Assert.Contains("state: GameTutorial None\n", Play("wait 3.5"));
+		Play("wait 8");
+		Assert.NotEmpty(Moving().Where(g => !first.Contains(g)));
+		Assert.All(Moving().Where(g => !first.Contains(g)), g => Assert.StartsWith("Obstacle", g.name));
+		Find<ScoreManager>("GameManager").playerHealth = 0;
+		Assert.Contains("state: GameOver\nscreens: GameOver\n", Play("tap"));
+	}
+}
