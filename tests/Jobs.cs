@@ -131,7 +131,7 @@ public class TutorialJob : HostTest
 		Assert.Contains("state: GameTutorial Collect\n", Play("tilt 0 0", "tap"));
 		Assert.Contains("state: GameTutorial None\n", Play("wait 3.5"));
 		Play("wait 8");
-		Assert.NotEmpty(Moving().Where(g => !first.Contains(g)));
+		Assert.Contains(Moving(), g => !first.Contains(g));
 		Assert.All(Moving().Where(g => !first.Contains(g)), g => Assert.StartsWith("Obstacle", g.name));
 		Find<ScoreManager>("GameManager").playerHealth = 0;
 		Assert.Contains("state: GameOver\nscreens: GameOver\n", Play("tap"));
