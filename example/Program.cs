@@ -51,8 +51,9 @@ public static class Program
 			case "tilt": Input.acceleration = new Vector3(Number(w, 1), Number(w, 2), 0); break;
 			case "wait": Engine.Run(Number(w, 1)); return;
 			case "load":
-				if (!Engine.levels.ContainsKey((int)Number(w, 1))) { Console.WriteLine("no such level"); return; }
-				Engine.Load((int)Number(w, 1));
+				int level = (int)Number(w, 1);
+				if (!Engine.levels.ContainsKey(level)) { Console.WriteLine("no such level"); return; }
+				Engine.Load(level);
 				break;
 			case "quit": Engine.quit = true; return;
 			default: Console.WriteLine("commands: click NAME [MESSAGE], tap, tilt X Y, back, wait SECONDS, load N, quit"); return;
