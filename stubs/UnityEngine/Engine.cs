@@ -46,7 +46,7 @@ namespace UnityEngine
 		public static void Step(Action input = null)
 		{
 			frame++;
-			foreach (MonoBehaviour b in Behaviours()) if (!b.awoken) { b.awoken = true; b.Call("Awake"); }
+			foreach (MonoBehaviour b in Behaviours()) b.Wake();
 			foreach (MonoBehaviour b in Behaviours()) if (!b.started) { b.started = true; b.Call("Start"); }
 			if (input != null) input();
 			Each("Update");
@@ -204,8 +204,7 @@ namespace UnityEngine
 
 		internal void Awake()
 		{
-			foreach (MonoBehaviour b in components.OfType<MonoBehaviour>().ToList())
-				if (!b.awoken && activeInHierarchy) { b.awoken = true; b.Call("Awake"); }
+			foreach (MonoBehaviour b in components.OfType<MonoBehaviour>().ToList()) b.Wake();
 			foreach (Transform c in transform.children.ToList()) c.gameObject.Awake();
 		}
 
@@ -249,6 +248,12 @@ namespace UnityEngine
 
 		public void Invoke(string methodName, float time) { Engine.Schedule(this, methodName, time, 0); }
 		public void InvokeRepeating(string methodName, float time, float repeatRate) { Engine.Schedule(this, methodName, time, repeatRate); }
+
+		/// <summary>Awake, once, when the behaviour is first active.</summary>
+		internal void Wake()
+		{
+			if (!awoken && gameObject.activeInHierarchy) { awoken = true; Call("Awake"); }
+		}
 
 		internal void Call(string method, object value = null)
 		{
