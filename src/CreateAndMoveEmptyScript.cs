@@ -146,14 +146,14 @@ public class CreateAndMoveEmptyScript : MonoBehaviour {
 		int randNumberObj = Random.Range(0,4);
 		// Integer Range(0,4) excludes 4, so indices 0-3 cover all four slots; the roll about z is
 		// a whole angle from 0 to 179 degrees.
-		Instantiate(prefabObj[randNumberObj],transform.position+new Vector3(0,0,0),Quaternion.AngleAxis(Random.Range(0,180),Vector3.forward));	
+		Instantiate(prefabObj[randNumberObj],transform.position,Quaternion.AngleAxis(Random.Range(0,180),Vector3.forward));	
 	}
 	void GenerateCoinBonusObjects()
 	{
 		//Generating the succession of Coins and bonus coins randomly and setting the position at the top
 		int randNumberObj = Random.Range(0,5);
 		// Indices 0-4 must match the five coin prefab slots.
-		Instantiate(prefabObjCoin[randNumberObj],transform.position+new Vector3(0,0,0),Quaternion.AngleAxis(Random.Range(0,180),Vector3.forward));	
+		Instantiate(prefabObjCoin[randNumberObj],transform.position,Quaternion.AngleAxis(Random.Range(0,180),Vector3.forward));	
 	}
 	void GenerateBonusObjects()
 	{
@@ -177,7 +177,7 @@ public class CreateAndMoveEmptyScript : MonoBehaviour {
 		{
 			 randNumberNum = Random.Range(0,3);
 		}
-		Instantiate(bonusPrefab[randNumberNum],transform.position+new Vector3(0,0,0),Quaternion.AngleAxis(Random.Range(0,180),Vector3.forward));	
+		Instantiate(bonusPrefab[randNumberNum],transform.position,Quaternion.AngleAxis(Random.Range(0,180),Vector3.forward));	
 	}
 	
 }

@@ -31,7 +31,7 @@ public class ScoreManager : MonoBehaviour {
 		
 		ResetSpeed = false;
 		
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		
 		lastScore = 0;
 
