@@ -37,7 +37,7 @@ public class CoinScript : MonoBehaviour {
 		// longer applies to it.
 		if(coinState==CoinState.MoveTowardsGUI)
 		{
-			transform.localScale = new Vector3(1,1,1);
+			transform.localScale = Vector3.one;
 			transform.position =Vector3.MoveTowards(transform.position,_coinCollect.transform.position,0.7f);
 		}
 	

@@ -36,7 +36,7 @@ public class PlayerJumpScript : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-		// make the player jumtab
+		// make the player jump
 		if (gameMngr.GetComponent<GameStateScript>().gameState == GameState.GameRunning)
 		{
 			MakeThePlayerJump();
@@ -73,7 +73,7 @@ public class PlayerJumpScript : MonoBehaviour {
 		// if jump happens, make the player jump forward
 		if (isTouched)
 		{	
-			transform.position = Vector3.MoveTowards(transform.position, new Vector3(0.0f,0.0f,0.0f), Time.deltaTime * 15.0f);
+			transform.position = Vector3.MoveTowards(transform.position, Vector3.zero, Time.deltaTime * 15.0f);
 			
 			jumpState = JumpState.InAir;
 			
@@ -113,7 +113,7 @@ public class PlayerJumpScript : MonoBehaviour {
 		// if jump happens, make the player jump forward
 		if (isTouched)
 		{	
-			transform.position = Vector3.MoveTowards(transform.position, new Vector3(0.0f,0.0f,0.0f), Time.deltaTime * 10.0f);
+			transform.position = Vector3.MoveTowards(transform.position, Vector3.zero, Time.deltaTime * 10.0f);
 			
 			jumpState = JumpState.InAir;
 			
