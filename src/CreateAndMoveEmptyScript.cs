@@ -15,7 +15,7 @@ public class CreateAndMoveEmptyScript : MonoBehaviour {
 	private Vector3 initialPos;
 	
 	//Object referring to the Game Manager
-	private GameObject scoreManager;
+	private GameObject gameMngr;
 	
 	//Variable for the speed of the objects
 	private float speedValue;
@@ -30,7 +30,7 @@ public class CreateAndMoveEmptyScript : MonoBehaviour {
 		showHealthAidBox =0;
 		
 		//Referring to the Game Manager
-		scoreManager = GameObject.Find("GameManager");
+		gameMngr = GameObject.Find("GameManager");
 		
 		//getting the current position of the Empty object
 		initialPos = transform.position;
@@ -44,11 +44,11 @@ public class CreateAndMoveEmptyScript : MonoBehaviour {
 	void Update () {
 	
 	//Checking if the game has started
-	if(scoreManager.GetComponent<GameStateScript>().gameState==GameState.GameRunning)
+	if(gameMngr.GetComponent<GameStateScript>().gameState==GameState.GameRunning)
 	{
 		MoveObject();
 	}
-	if(scoreManager.GetComponent<GameStateScript>().gameState==GameState.GameTutorial)
+	if(gameMngr.GetComponent<GameStateScript>().gameState==GameState.GameTutorial)
 	{
 		MoveObjectTutorial();
 	}
@@ -59,7 +59,7 @@ public class CreateAndMoveEmptyScript : MonoBehaviour {
 	void MoveObject()
 	{
 		// Speed is a per-frame step, not scaled by deltaTime, so movement depends on frame rate.
-		speedValue = scoreManager.GetComponent<ScoreManager>().speed;
+		speedValue = gameMngr.GetComponent<ScoreManager>().speed;
 		
 		//Updating the position of the objects
 		transform.position = Vector3.MoveTowards(transform.position, new Vector3(transform.position.x,
@@ -78,7 +78,7 @@ public class CreateAndMoveEmptyScript : MonoBehaviour {
 	//Function to move the Object towards the player ship used in the Tutorial mode
 	void MoveObjectTutorial()
 	{
-		speedValue = scoreManager.GetComponent<ScoreManager>().speed;
+		speedValue = gameMngr.GetComponent<ScoreManager>().speed;
 		
 		//Updating the position of the objects
 		transform.position = Vector3.MoveTowards(transform.position, new Vector3(transform.position.x,
@@ -161,9 +161,9 @@ public class CreateAndMoveEmptyScript : MonoBehaviour {
 		int randNumberNum;
 		// With a power active, bonus index 2 is always spawned; only in the ordinary state are all
 		// three bonuses equally likely.
-		if(scoreManager.GetComponent<MainScript>()._state!=PlayerState.Ordinary)
+		if(gameMngr.GetComponent<MainScript>()._state!=PlayerState.Ordinary)
 		{
-			if(showHealthAidBox<3&&(scoreManager.GetComponent<ScoreManager>().playerHealth<30))
+			if(showHealthAidBox<3&&(gameMngr.GetComponent<ScoreManager>().playerHealth<30))
 			{
 				showHealthAidBox++;
 				randNumberNum = 2;
