@@ -13,7 +13,7 @@ public class MainScript : MonoBehaviour {
 	
 	//variables for the power bonuses that is the shield and the magnet
 	private float shieldValue;
-	private float magnetValue;
+	private float powerValue;
 	public ProgressBarScript _magnet;
 	public ProgressBarScript _shield;
 	
@@ -94,19 +94,19 @@ public class MainScript : MonoBehaviour {
 			{
 				// The bar starts full and drops 10 each second, so it reaches 0 after ten ticks,
 				// matching the 10-second ChangeBack.
-				magnetValue = 100;
+				powerValue = 100;
 				Invoke("DecreaseValue",1);
 				_clickMng.magnetHud();
 				_clickMng.shieldHudDisable();
-				_magnet.SliderUpdate(magnetValue/100);
+				_magnet.SliderUpdate(powerValue/100);
 			}
 			if(_state ==PlayerState.Invincible){
-				// The shield reuses magnetValue as its bar value.
-				magnetValue = 100;
+				// The shield shares powerValue with the magnet for its bar.
+				powerValue = 100;
 				Invoke("DecreaseValue",1);
 				_clickMng.shieldHud();
 				_clickMng.magnetHudDisable();
-				_shield.SliderUpdate(magnetValue/100);
+				_shield.SliderUpdate(powerValue/100);
 			}
 		
 		}
@@ -128,21 +128,21 @@ public class MainScript : MonoBehaviour {
 		
 		//Decreasing the magnet or shield value aka the power bonus value every sec
 		//until it goes to zero
-		if(magnetValue>0&&_gameState.gameState == GameState.GameRunning)
+		if(powerValue>0&&_gameState.gameState == GameState.GameRunning)
 		{
 			// Ticks only while the game runs, so paused seconds do not drain the bar.
-			magnetValue-=10;
+			powerValue-=10;
 			
 			if(_state ==PlayerState.Invincible)
 			{
 				_clickMng.shieldHud();
-				_shield.SliderUpdate(magnetValue/100);
+				_shield.SliderUpdate(powerValue/100);
 			}
 			
 			if(_state ==PlayerState.Magnetron)	
 			{
 				_clickMng.magnetHud();
-				_magnet.SliderUpdate(magnetValue/100);
+				_magnet.SliderUpdate(powerValue/100);
 			
 			}
 			// Reschedules itself each second until the value reaches 0.
@@ -151,7 +151,7 @@ public class MainScript : MonoBehaviour {
 		
 		// Outside play, the value is held, the bars stay hidden, and the check repeats each
 		// second.
-		if(magnetValue>0&&_gameState.gameState != GameState.GameRunning)
+		if(powerValue>0&&_gameState.gameState != GameState.GameRunning)
 		{
 			_clickMng.magnetHudDisable();
 			_clickMng.shieldHudDisable();
